@@ -36,9 +36,6 @@ namespace EVVALOR.DemoEventPlugin
 
         public event EventHandler OnSaveDocument;
 
-
-        #region IBusinessEventsNotification
-
         public void SignatureSigned(ushort sigId)
         {
             logger.Debug("New signature has been sigend, sig ID: {0}", sigId);
@@ -98,8 +95,6 @@ namespace EVVALOR.DemoEventPlugin
 
         public event EventHandler<OpenDocumentEventArgs> OnOpenDocument;
         #pragma warning restore CS0067
-        #endregion
-
         #endregion
     }
 }
